@@ -16,6 +16,7 @@ public class yakala : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		durdu = false;
+		calis = true;
 	}
 
 	// Update is called once per frame
