@@ -1,8 +1,6 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
-[Serializable]
 public class EnemySpawner : MonoBehaviour
 {
 	public Transform[] spawnPoints;
@@ -40,9 +38,9 @@ public class EnemySpawner : MonoBehaviour
 		{
 			// Random.Range on ints excludes the max, so with 2 and 5 the pause is 2, 3 or 4 whole
 			// seconds; 5 never occurs.
-			yield return new WaitForSeconds((float)UnityEngine.Random.Range(yieldTimeMin, yieldTimeMax));
-			GameObject enemy = enemyPrefabs[UnityEngine.Random.Range(0, enemyPrefabs.Length)];
-			Transform point = spawnPoints[UnityEngine.Random.Range(0, spawnPoints.Length)];
+			yield return new WaitForSeconds(Random.Range(yieldTimeMin, yieldTimeMax));
+			GameObject enemy = enemyPrefabs[Random.Range(0, enemyPrefabs.Length)];
+			Transform point = spawnPoints[Random.Range(0, spawnPoints.Length)];
 			Instantiate(enemy, point.position, point.rotation);
 		}
 	}
