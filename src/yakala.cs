@@ -21,9 +21,8 @@ public class yakala : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// x*2/2f equals x, so this copies the target's x scale onto all three axes (target 0.5
-		// gives 0.5, 0.5, 0.5).
-		transform.localScale = new Vector3 (move.target.transform.localScale.x * 2 / 2f, move.target.transform.localScale.x * 2 / 2f, move.target.transform.localScale.x * 2 / 2f);
+		// Copies the target's x scale onto all three axes.
+		transform.localScale = new Vector3 (move.target.transform.localScale.x, move.target.transform.localScale.x, move.target.transform.localScale.x);
 		distance = Vector3.Distance (transform.position, move.target.transform.position);
 		distance2 = Vector3.Distance (move.emre2, move.target.transform.position);
 		if (distance < 1f && calis == true) {
